@@ -64,7 +64,7 @@ namespace Quatania.PaletteMenu
             _trm.CreateDictionary();
             // Can be null when no drawing is open; the catch below then cannot write to its
             // editor.
-            Document _doc = Core.Application.DocumentManager.MdiActiveDocument;
+            Document _doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             try
             {
                 MenuManager _mnu_Manager = new MenuManager(_trm, _doc);

@@ -428,7 +428,7 @@ namespace Quatania.PaletteMenu
         {
             // The active work setting is read once, each time a menu opens, and used as an int bit
             // mask for every entry below.
-            int Ambiente = (int)CDProjectManager.Utils().GetAmbienteAttivo();
+            int Ambiente = (int)CDProjectManager.Utils.GetAmbienteAttivo();
 
             //Crea nuovo menu
             ContextMenuStrip menu = new ContextMenuStrip();

@@ -119,7 +119,7 @@ namespace Quatania.PaletteMenu
         /// </summary>
         public int Init()
         {
-            this.cdpath = CDProjectManager.Utils().GetCDPath();
+            this.cdpath = CDProjectManager.Utils.GetCDPath();
             if (!isToReload)
             {
                 return 1;
