@@ -110,6 +110,14 @@ namespace Quatania.PaletteMenu.Tests
             timer.Stop();
         }
 
+        /// <summary>
+        /// The text of a message box (Mono draws it, so it is no control's text).
+        /// </summary>
+        protected static string MessageText(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
+        }
+
         protected static string Texts(Control control)
         {
             return control.Text + "|" + string.Join("|", control.Controls.Cast<Control>().Select(Texts));
