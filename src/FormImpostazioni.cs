@@ -227,7 +227,6 @@ namespace Quatania.PaletteMenu
                             if (nOr.Length == 0) continue;//potrebbe non trovare il gruppo di voci
 
                             nnn = nOr[0].Nodes.Add(mi.Title, mi.Title);
-                            index++;
                         }
                             
 

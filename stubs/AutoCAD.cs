@@ -3,6 +3,7 @@
 // make one current, close one). A drawing's command line is standard output.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Autodesk.AutoCAD.ApplicationServices
@@ -186,8 +187,15 @@ namespace Autodesk.AutoCAD.Windows
         public PaletteSet(string name)
         {
             window.Text = name;
-            window.ClientSize = new System.Drawing.Size(110, 725);
+            window.ClientSize = new Size(110, 725);
             window.FormClosing += (sender, e) => OnStateChanged(StateEventIndex.Hide);
+            // Mono sends no paint to a control that its children cover: the set paints its
+            // palettes once it is shown, as the host's window does.
+            window.Shown += (sender, e) =>
+            {
+                foreach (Palette palette in palettes)
+                    palette.Control.DrawToBitmap(new Bitmap(palette.Control.Width, palette.Control.Height), palette.Control.ClientRectangle);
+            };
         }
 
         public event PaletteSetStateEventHandler StateChanged;

@@ -91,23 +91,34 @@ namespace Quatania.PaletteMenu.Tests
         }
 
         /// <summary>
-        /// Runs a call that opens a modal window and hands that window to answer, which closes it.
+        /// Runs a call that opens modal windows, handing each new one in turn to its answer,
+        /// which closes it (an answer may open the next one itself).
         /// </summary>
-        protected static void WithModal(Action call, Action<Form> answer)
+        protected static void WithModal(Action call, params Action<Form>[] answers)
         {
-            var opened = Application.OpenForms.Cast<Form>().ToList();
+            var seen = Application.OpenForms.Cast<Form>().ToList();
+            int next = 0;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !opened.Contains(f) && f.Visible);
-                if (modal == null)
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && f.IsHandleCreated);
+                if (modal == null || next == answers.Length)
                     return;
-                timer.Stop();
-                answer(modal);
+                seen.Add(modal);
+                Action<Form> answer = answers[next++];
+                // Posted, so that the timer is free to tick again in a modal that answer opens.
+                modal.BeginInvoke(answer, modal);
             };
             timer.Start();
-            call();
-            timer.Stop();
+            try
+            {
+                call();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.Equal(answers.Length, next);
         }
 
         /// <summary>
