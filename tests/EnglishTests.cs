@@ -1,0 +1,56 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Quatania.PaletteMenu.Tests
+{
+    public class EnglishTests : Host
+    {
+        public EnglishTests()
+        {
+            File.WriteAllText(Path.Combine(Folder, "Language.set"), "ENG\n");
+        }
+
+        /// <summary>
+        /// The word list is loaded once a process: it is emptied, so the next test reads Italian.
+        /// </summary>
+        public override void Dispose()
+        {
+            File.Delete(Path.Combine(Folder, "Language.set"));
+            ((IDictionary)typeof(TranslationManager).GetField("dizionario", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            new TranslationManager().CreateDictionary();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void TheEnglishInterfaceTranslatesThePaletteTheDialogAndTheMenuFileTitles()
+        {
+            WriteMenuFile(
+                "**CD_MAIN  [CIVIL Design 2025]\n" +
+                "ID_MnPoints  [->POINTS)Points management]\n" +
+                "ID_INSPOINTS  [PNT)Insert points]^C^Cinspunti\n" +
+                "ID_MnEntities  [->ENT)Edit entities]\n" +
+                "ID_ENTEDIT  [ENT)Edit entity]^C^Centmod\n");
+            Form set = StartMenu();
+
+            Assert.Equal("Points", Find<Button>(set, "b_punti").Text);
+            Assert.Equal("Close", Item(set, "toolStripUp", "b_close").Text);
+            Assert.Equal("TERRAIN", MenuManager.Toolbox[0].Title);
+            Assert.Equal("inspunti", MenuManager.Punti.Single().Command);
+            Assert.Equal("entmod", MenuManager.Entita.Single().Command);
+
+            string title = null, root = null;
+            WithModal(() => Item(set, "toolStripUp", "b_options").PerformClick(), dialog =>
+            {
+                title = dialog.Text;
+                root = Find<TreeView>(dialog, "tvGroups").Nodes["root"].Text;
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal("CIVIL Design TOOLBOX Menu Settings", title);
+            Assert.Equal("MENU GROUPS", root);
+        }
+    }
+}
