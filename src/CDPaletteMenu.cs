@@ -41,10 +41,11 @@ namespace Quatania.PaletteMenu
             set
             {
                 _parent = value;
-                // Through these events the set tells this control when the active drawing changes
-                // or a drawing is closed.
+                // Through these events the set tells this control when the active drawing changes,
+                // a drawing is closed, or the set is hidden.
                 _parent.DwgBecameCurrent += new DocumentCollectionEventHandler(_parent_DwgBecameCurrent);
                 _parent.DwgDestroyed += new DocumentDestroyedEventHandler(_parent_DwgDestroyed);
+                _parent.StateChanged += new PaletteSetStateEventHandler(_parent_StateChanged);
             }
         }
 
