@@ -77,8 +77,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal void Remove(Document document)
         {
             documents.Remove(document);
-            if (active == document)
-                MdiActiveDocument = documents.Count > 0 ? documents[documents.Count - 1] : null;
+            // The last drawing closed leaves no current one, and no drawing becomes current.
+            if (active == document && documents.Count > 0)
+                MdiActiveDocument = documents[documents.Count - 1];
+            else if (active == document)
+                active = null;
             DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs(document.Name));
         }
     }
@@ -188,6 +191,7 @@ namespace Autodesk.AutoCAD.Windows
         {
             window.Text = name;
             window.ClientSize = new Size(110, 725);
+            window.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             window.FormClosing += (sender, e) => OnStateChanged(StateEventIndex.Hide);
             // Mono sends no paint to a control that its children cover: the set paints its
             // palettes once it is shown, as the host's window does.

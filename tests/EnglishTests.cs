@@ -1,4 +1,4 @@
-using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,9 +20,30 @@ namespace Quatania.PaletteMenu.Tests
         public override void Dispose()
         {
             File.Delete(Path.Combine(Folder, "Language.set"));
-            ((IDictionary)typeof(TranslationManager).GetField("dizionario", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            WordList().Clear();
             new TranslationManager().CreateDictionary();
             base.Dispose();
+        }
+
+        private static Dictionary<string, List<string>> WordList()
+        {
+            return (Dictionary<string, List<string>>)typeof(TranslationManager).GetField("dizionario", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        [Fact]
+        public void TheFirstOfTwoEqualItalianTextsWinsAndWithoutBothColumnsNothingIsTranslated()
+        {
+            var tm = new TranslationManager();
+            tm.CreateDictionary();
+            WordList().Clear();
+            WordList().Add("ITA", new List<string> { "Punti", "Punti" });
+            WordList().Add("ENG", new List<string> { "Points", "Dots" });
+            Assert.Equal("Points", tm.TrMsg("Punti"));
+            Assert.Equal("Linee", tm.TrMsg("Linee"));
+
+            WordList().Remove("ENG");
+            WordList().Add("DEU", new List<string> { "Punkte", "Punkte" });
+            Assert.Equal("Punti", tm.TrMsg("Punti"));
         }
 
         [Fact]

@@ -46,6 +46,8 @@ namespace Quatania.PaletteMenu.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
+            if (Drawing.Database != null)
+                Drawing.CloseAndDiscard();
             Console.SetOut(stdout);
             Directory.Delete(Folder, true);
         }
@@ -68,6 +70,12 @@ namespace Quatania.PaletteMenu.Tests
             CDPaletteCommand.StartMenu(0);
             Application.DoEvents();
             return Application.OpenForms.Cast<Form>().LastOrDefault();
+        }
+
+        protected Form StartWithSample()
+        {
+            CopySampleMenuFile();
+            return StartMenu();
         }
 
         protected static T Find<T>(Control parent, string name) where T : Control

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,12 +21,6 @@ namespace Quatania.PaletteMenu.Tests
         {
             string groups = string.Concat(Enumerable.Range(1, 23).Select(i => i + "|" + (i != 2) + "\n"));
             File.WriteAllText(SettingsFile, parameters + "***GROUPS***\n" + groups + "***COMMANDS***\n" + commands);
-        }
-
-        private Form StartWithSample()
-        {
-            CopySampleMenuFile();
-            return StartMenu();
         }
 
         private static TreeNode Group(Form dialog, string key)
@@ -87,6 +83,65 @@ namespace Quatania.PaletteMenu.Tests
             Assert.Equal("", Find<Button>(set, "b_punti").Text);
             Find<Button>(set, "b_punti").PerformClick();
             Assert.DoesNotContain("Modifica punti", OpenMenu().Items.Cast<ToolStripItem>().Select(t => t.Text));
+        }
+        [Fact]
+        public void TheDialogShowsTheMinimumForAnOutOfRangeHeightAndChecksAll()
+        {
+            Form set = StartWithSample();
+            MenuManager.Hgroup = 50;
+            decimal shown = 0;
+            bool[] groups = null, commands = null;
+            WithModal(() => Item(set, "toolStripUp", "b_options").PerformClick(), dialog =>
+            {
+                shown = Find<NumericUpDown>(dialog, "num_H").Value;
+                TreeView tvGroups = Find<TreeView>(dialog, "tvGroups"), tvSub = Find<TreeView>(dialog, "tvSub");
+                tvGroups.ContextMenuStrip.Items["b_group_disabilita"].PerformClick();
+                groups = tvGroups.Nodes["root"].Nodes.Cast<TreeNode>().Select(n => n.Checked).Distinct().ToArray();
+                tvGroups.SelectedNode = Group(dialog, "1");
+                tvSub.ContextMenuStrip.Items["b_sub_disabilita"].PerformClick();
+                tvSub.ContextMenuStrip.Items["b_sub_abilita"].PerformClick();
+                commands = tvSub.Nodes["Etichette"].Nodes.Cast<TreeNode>().Select(n => n.Checked).Distinct().ToArray();
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(28, shown);
+            Assert.Equal(new[] { false }, groups);
+            Assert.Equal(new[] { true }, commands);
+        }
+
+        [Fact]
+        public void DraggingMovesEntriesIntoAndOutOfSubgroupsButNoTitleIntoAnother()
+        {
+            WriteMenuFile(
+                "ID_MnPunti  [->PUNTI)Gestione Punti]\n" +
+                "ID_1  [PNT)Libero]^C^Clibero\n" +
+                "ID_2  [->PNT)Primo]\n" +
+                "ID_3  [<-PNT)Uno]^C^Cuno\n" +
+                "ID_4  [->PNT)Secondo]\n" +
+                "ID_5  [<-PNT)Due]^C^Cdue\n");
+            Form set = StartMenu();
+            WithModal(() => Item(set, "toolStripUp", "b_options").PerformClick(), dialog =>
+            {
+                Find<TreeView>(dialog, "tvGroups").SelectedNode = Group(dialog, "1");
+                TreeView tvSub = Find<TreeView>(dialog, "tvSub");
+                tvSub.ExpandAll();
+                Drag(tvSub, "Secondo", "Uno");
+                Drag(tvSub, "Libero", "Uno");
+                Drag(tvSub, "Due", "Primo");
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(new[] { "Primo", "Primo", "Primo", "Secondo", "" }, MenuManager.Punti.Select(t => t.SubGroup));
+        }
+
+        /// <summary>
+        /// Drops the node named dragged on the node named target, as a Ctrl+drag does.
+        /// </summary>
+        private static void Drag(TreeView tree, string dragged, string target)
+        {
+            TreeNode targetNode = tree.Nodes.Find(target, true).Single();
+            Point point = tree.PointToScreen(new Point(targetNode.Bounds.X + 2, targetNode.Bounds.Y + 2));
+            var data = new DataObject(tree.Nodes.Find(dragged, true).Single());
+            var args = new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { args });
         }
     }
 }
