@@ -10,8 +10,6 @@ namespace Quatania.CDPalette
     public interface ICDPaletteSetMenu
     {
         string PaletteName { get; }
-
-        CDPaletteSetMenu PaletteSet { get; set; }
     }
 
     /// <summary>

@@ -198,7 +198,10 @@ namespace Autodesk.AutoCAD.Windows
             window.Shown += (sender, e) =>
             {
                 foreach (Palette palette in palettes)
-                    palette.Control.DrawToBitmap(new Bitmap(palette.Control.Width, palette.Control.Height), palette.Control.ClientRectangle);
+                {
+                    using (Bitmap bitmap = new Bitmap(palette.Control.Width, palette.Control.Height))
+                        palette.Control.DrawToBitmap(bitmap, palette.Control.ClientRectangle);
+                }
             };
         }
 

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
-using Quatania.PaletteMenu;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -135,11 +134,6 @@ namespace Quatania.PaletteMenu.Tests
         protected static string MessageText(Form messageBox)
         {
             return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
-        }
-
-        protected static string Texts(Control control)
-        {
-            return control.Text + "|" + string.Join("|", control.Controls.Cast<Control>().Select(Texts));
         }
     }
 }
