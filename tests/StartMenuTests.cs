@@ -11,8 +11,7 @@ namespace Quatania.PaletteMenu.Tests
         [Fact]
         public void OpensTheMenuInAVisibleSetNamedWithTheVersion()
         {
-            CopySampleMenuFile();
-            Form set = StartMenu();
+            Form set = StartWithSample();
             Assert.True(set.Visible);
             Assert.Equal("CIVIL Design 2024", set.Text);
             Assert.Equal(24, Find<TableLayoutPanel>(set, "tlp").Controls.OfType<Button>().Count());
@@ -52,8 +51,7 @@ namespace Quatania.PaletteMenu.Tests
         [Fact]
         public void AGroupMenuEntrySendsItsCommand()
         {
-            CopySampleMenuFile();
-            Form set = StartMenu();
+            Form set = StartWithSample();
             Find<Button>(set, "b_punti").PerformClick();
             ContextMenuStrip menu = OpenMenu();
             menu.Items.Cast<ToolStripItem>().Single(t => t.Text == "Inserisci punti").PerformClick();
@@ -63,8 +61,7 @@ namespace Quatania.PaletteMenu.Tests
         [Fact]
         public void AToolbarButtonSendsItsCommand()
         {
-            CopySampleMenuFile();
-            Form set = StartMenu();
+            Form set = StartWithSample();
             Item(set, "toolStripUpCmd", "b_cdgestdin").PerformClick();
             Assert.EndsWith(": cdgestdin\n", CommandLine.ToString());
         }
@@ -72,8 +69,7 @@ namespace Quatania.PaletteMenu.Tests
         [Fact]
         public void AToolboxEntrySendsItsCommand()
         {
-            CopySampleMenuFile();
-            Form set = StartMenu();
+            Form set = StartWithSample();
             var toolbox = (ToolStripDropDownButton)Item(set, "toolStripUpCmd", "cb_toolbox");
             Assert.Equal(9, toolbox.DropDownItems.Count);
             toolbox.DropDownItems[8].PerformClick();
@@ -83,8 +79,7 @@ namespace Quatania.PaletteMenu.Tests
         [Fact]
         public void TheCloseButtonRemovesThePaletteAndEmptiesTheLists()
         {
-            CopySampleMenuFile();
-            Form set = StartMenu();
+            Form set = StartWithSample();
             Item(set, "toolStripUp", "b_close").PerformClick();
             Assert.False(set.Visible);
             Assert.Empty(set.Controls);
