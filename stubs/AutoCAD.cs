@@ -77,11 +77,14 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal void Remove(Document document)
         {
             documents.Remove(document);
-            // The last drawing closed leaves no current one, and no drawing becomes current.
-            if (active == document && documents.Count > 0)
-                MdiActiveDocument = documents[documents.Count - 1];
-            else if (active == document)
-                active = null;
+            if (active == document)
+            {
+                // The last drawing closed leaves no current one, and no drawing becomes current.
+                if (documents.Count > 0)
+                    MdiActiveDocument = documents[documents.Count - 1];
+                else
+                    active = null;
+            }
             DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs(document.Name));
         }
     }
