@@ -62,6 +62,7 @@ namespace Quatania.PaletteMenu.Tests
             new MenuManager(new TranslationManager(), null).LaunchCommand("cdinit\n");
             Assert.EndsWith("cdedit\n", CommandLine.ToString());
         }
+
         [Fact]
         public void EntryLinesGiveTitleCommandIconEnvironmentAndEnable()
         {

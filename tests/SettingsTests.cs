@@ -84,6 +84,7 @@ namespace Quatania.PaletteMenu.Tests
             Find<Button>(set, "b_punti").PerformClick();
             Assert.DoesNotContain("Modifica punti", OpenMenu().Items.Cast<ToolStripItem>().Select(t => t.Text));
         }
+
         [Fact]
         public void TheDialogShowsTheMinimumForAnOutOfRangeHeightAndChecksAll()
         {
