@@ -62,8 +62,8 @@ namespace Quatania.PaletteMenu
             _cadHwnd = Process.GetCurrentProcess().MainWindowHandle;
             TranslationManager _trm = new TranslationManager();
             _trm.CreateDictionary();
-            // Can be null when no drawing is open; the catch below then cannot write to its
-            // editor.
+            // Can be null when no drawing is open; the catch below then shows the error in a
+            // message box instead of its editor.
             Document _doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             try
             {
@@ -89,8 +89,11 @@ namespace Quatania.PaletteMenu
             }
             catch (System.Exception ex)
             {
-                // Errors go to the command line instead of a dialog.
-                _doc.Editor.WriteMessage("\nError: " + ex.Message);
+                // Errors go to the command line instead of a dialog, while a drawing is open.
+                if (_doc != null)
+                    _doc.Editor.WriteMessage("\nError: " + ex.Message);
+                else
+                    MessageBox.Show("Error: " + ex.Message, "CIVIL Design");
             }
         }
         public static void SetActiveMainWindow()

@@ -108,6 +108,10 @@ namespace Quatania.PaletteMenu
                 // The palette is removed by PaletteName, which combines the translated title with
                 // mm.CDver, so it must match the name the palette was added under.
                 _parent.RemovePalette(PaletteName);
+                // The closed palette no longer follows the drawings or the set.
+                _parent.DwgBecameCurrent -= new DocumentCollectionEventHandler(_parent_DwgBecameCurrent);
+                _parent.DwgDestroyed -= new DocumentDestroyedEventHandler(_parent_DwgDestroyed);
+                _parent.StateChanged -= new PaletteSetStateEventHandler(_parent_StateChanged);
             }
             // mm is used without a null check, so it must be set before Close runs.
             mm.ResetListe();
@@ -433,6 +437,9 @@ namespace Quatania.PaletteMenu
 
             //Crea nuovo menu
             ContextMenuStrip menu = new ContextMenuStrip();
+            // A new menu is built for each click, so it is disposed once it has closed and its
+            // click has run.
+            menu.Closed += (s, ev) => BeginInvoke(new MethodInvoker(menu.Dispose));
 
             //Elenco sottogruppi permessi
             List<ToolStripMenuItem> sottogruppi = new List<ToolStripMenuItem>();
@@ -564,8 +571,12 @@ namespace Quatania.PaletteMenu
                 ToolStripSeparator tss = (ToolStripSeparator)sender;
                 // Separators are drawn by hand: the background is filled first, then a navy line
                 // runs at mid-height from x = 30 to 4 px short of the right edge.
-                e.Graphics.FillRectangle(new SolidBrush(CDPaletteCommand.BgColor4), 0, 0, tss.Width, tss.Height);
-                e.Graphics.DrawLine(new Pen(Color.Navy), 30, tss.Height / 2, tss.Width - 4, tss.Height / 2);
+                using (SolidBrush brush = new SolidBrush(CDPaletteCommand.BgColor4))
+                using (Pen pen = new Pen(Color.Navy))
+                {
+                    e.Graphics.FillRectangle(brush, 0, 0, tss.Width, tss.Height);
+                    e.Graphics.DrawLine(pen, 30, tss.Height / 2, tss.Width - 4, tss.Height / 2);
+                }
             }
             else if (sender is ToolStripItem)
             {

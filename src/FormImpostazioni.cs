@@ -198,6 +198,9 @@ namespace Quatania.PaletteMenu
                     }
                 }
 
+                // The list of the group shown before is released as this one replaces it.
+                if (tvSub.ImageList != null)
+                    tvSub.ImageList.Dispose();
                 tvSub.ImageList = il;//impostazione imageList del gruppo
 
                 int index = 0;

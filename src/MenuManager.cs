@@ -395,6 +395,14 @@ namespace Quatania.PaletteMenu
         /// </summary>
         public void ResetListe()
         {
+            // The icons read from the menu folder are released before the lists drop them.
+            foreach (MENU group in Enum.GetValues(typeof(MENU)))
+            {
+                List<MenuItem> plist = GetMenuGroupList(group);
+                if (plist != null)
+                    foreach (MenuItem mi in plist)
+                        if (mi.Icon != null) mi.Icon.Dispose();
+            }
             Punti.Clear();
             Poly.Clear();
             Raster.Clear();

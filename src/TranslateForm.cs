@@ -41,7 +41,7 @@ namespace Quatania.PaletteMenu
                 // Only drop-down buttons have their items translated, and only one level deep.
                 if (mc is ToolStripDropDownButton)
                 {
-                    foreach (ToolStripDropDownItem item in (mc as ToolStripDropDownButton).DropDownItems)
+                    foreach (ToolStripItem item in (mc as ToolStripDropDownButton).DropDownItems)
                     {
                         item.Text = diz.TrMsg(item.Text);
                     }

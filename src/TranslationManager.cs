@@ -81,6 +81,7 @@ namespace Quatania.PaletteMenu
                             dizionario[header[l]].Add(lineValues[l]);
                         }
                 }
+                TestUsingManifestUnmanagedStream.Close();
             }
         }
 

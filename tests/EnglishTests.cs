@@ -63,6 +63,13 @@ namespace Quatania.PaletteMenu.Tests
             Assert.Equal("inspunti", MenuManager.Punti.Single().Command);
             Assert.Equal("entmod", MenuManager.Entita.Single().Command);
 
+            // Translating a drop-down button's items goes past a separator among them.
+            var toolbox = (ToolStripDropDownButton)Item(set, "toolStripUpCmd", "cb_toolbox");
+            toolbox.DropDownItems.Insert(0, new ToolStripSeparator());
+            toolbox.DropDownItems[1].Text = "TERRENO";
+            TranslateForm.Translate(Find<ToolStrip>(set, "toolStripUpCmd"), new TranslationManager());
+            Assert.Equal("TERRAIN", toolbox.DropDownItems[1].Text);
+
             string title = null, root = null;
             WithModal(() => Item(set, "toolStripUp", "b_options").PerformClick(), dialog =>
             {
