@@ -45,7 +45,7 @@ namespace Quatania.PaletteMenu
             // Reset first so that a missing file or any first line other than exactly "ENG" falls
             // back to Italian.
             lingua = LANGUAGE.ITA;
-            string file = (Quatania.ProjectManager.CDProjectManager.Utils.GetCDPath()) + "Language.set";
+            string file = Quatania.ProjectManager.CDProjectManager.Utils.GetCDPath() + "Language.set";
             if (System.IO.File.Exists(file))
             {
                 System.IO.StreamReader sr = new System.IO.StreamReader(file);
@@ -59,20 +59,20 @@ namespace Quatania.PaletteMenu
         {
             var assembly = Assembly.GetExecutingAssembly();
             string resourceName = "Quatania.PaletteMenu.Dizionario.txt";
-            var TestUsingManifestUnmanagedStream = new System.IO.StreamReader(assembly.GetManifestResourceStream(resourceName));
-            if (TestUsingManifestUnmanagedStream != null)
+            var reader = new System.IO.StreamReader(assembly.GetManifestResourceStream(resourceName));
+            if (reader != null)
             {
                 string[] separator = new string[] { "#" };
                 // The first line names the language columns, split on "#", and becomes the
                 // dictionary keys.
-                string[] header = TestUsingManifestUnmanagedStream.ReadLine().Split(separator, StringSplitOptions.None);
+                string[] header = reader.ReadLine().Split(separator, StringSplitOptions.None);
                 for (int c = 0; c < header.Length; c++)
                 {
                     dizionario.Add(header[c], new List<string>());
                 }
-                while (!TestUsingManifestUnmanagedStream.EndOfStream)
+                while (!reader.EndOfStream)
                 {
-                    string[] lineValues = TestUsingManifestUnmanagedStream.ReadLine().Split(separator, StringSplitOptions.None);
+                    string[] lineValues = reader.ReadLine().Split(separator, StringSplitOptions.None);
                     // Rows with a different column count are skipped, keeping every column list
                     // the same length so an index in "ITA" points at the same row in "ENG".
                     if (lineValues.Length == header.Length)
@@ -81,7 +81,7 @@ namespace Quatania.PaletteMenu
                             dizionario[header[l]].Add(lineValues[l]);
                         }
                 }
-                TestUsingManifestUnmanagedStream.Close();
+                reader.Close();
             }
         }
 
