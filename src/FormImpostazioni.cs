@@ -24,7 +24,7 @@ namespace Quatania.PaletteMenu
 
             // Assigning a Value outside Minimum..Maximum throws, so out-of-range stored heights
             // fall back to the minimum. For example, 50 becomes 28, not 40.
-            if(MenuManager.Hgroup >= (int)num_H.Minimum && MenuManager.Hgroup <= (int)num_H.Maximum)
+            if(MenuManager.Hgroup >= num_H.Minimum && MenuManager.Hgroup <= num_H.Maximum)
             {
                 num_H.Value = MenuManager.Hgroup;
             } else 
@@ -206,10 +206,10 @@ namespace Quatania.PaletteMenu
                 int index = 0;
                 foreach (MenuItem mi in subs.OrderBy(t => t.Position))
                 {
-                    TreeNode nnn = null;
+                    TreeNode node = null;
                     if (mi.SubGroup == "")
                     {
-                        nnn = tvSub.Nodes.Insert(index, mi.Title, mi.Title);
+                        node = tvSub.Nodes.Insert(index, mi.Title, mi.Title);
                         index++;
                     }
                     else
@@ -229,7 +229,7 @@ namespace Quatania.PaletteMenu
                             TreeNode[] nOr = tvSub.Nodes.Find(mi.SubGroup, true);
                             if (nOr.Length == 0) continue;//potrebbe non trovare il gruppo di voci
 
-                            nnn = nOr[0].Nodes.Add(mi.Title, mi.Title);
+                            node = nOr[0].Nodes.Add(mi.Title, mi.Title);
                         }
                             
 
@@ -237,14 +237,14 @@ namespace Quatania.PaletteMenu
                     }
                     if (mi.Icon != null)
                     {
-                        nnn.ImageKey = nnn.SelectedImageKey = mi.Command;
+                        node.ImageKey = node.SelectedImageKey = mi.Command;
                     }
                     else
                     {
-                        nnn.ImageKey = nnn.SelectedImageKey = "noimage";
+                        node.ImageKey = node.SelectedImageKey = "noimage";
                     }
-                    nnn.Checked = mi.Visible;
-                    nnn.Tag = mi;
+                    node.Checked = mi.Visible;
+                    node.Tag = mi;
                 }
 
                 // Each title's check is recomputed from its children. It is checked when at least
@@ -257,16 +257,16 @@ namespace Quatania.PaletteMenu
 
                         if(mim.Title == mim.SubGroup)
                         {
-                            bool allCheck = false;
-                            foreach (var itemM in nn.Nodes)
+                            bool anyChecked = false;
+                            foreach (TreeNode child in nn.Nodes)
                             {
-                                if (((TreeNode)itemM).Checked)
+                                if (child.Checked)
                                 {
-                                    allCheck = true;
+                                    anyChecked = true;
                                     break;
                                 }
                             }
-                            nn.Checked = allCheck;
+                            nn.Checked = anyChecked;
                         }
                     }
                 }
@@ -280,8 +280,8 @@ namespace Quatania.PaletteMenu
             rootGroups = tvGroups.Nodes.Add("root",diz.TrMsg("GRUPPI MENU"), -1, -1);
             rootGroups.Checked = true;
 
-            // Keys run "1".."23" for the cast at 117. Image indexes 0..22 follow the key order in
-            // imageListGroups, and Tag holds the group's List<MenuItem> that AfterSelect casts
+            // Keys run "1".."23" for the cast in FormClosing. Image indexes 0..22 follow the key order
+            // in imageListGroups, and Tag holds the group's List<MenuItem> that AfterSelect casts
             // back.
             TreeNode n1 = rootGroups.Nodes.Add("1", diz.TrMsg("Gestione Punti"), 0, 0);
             n1.Checked = MenuManager.MenuGroups[MenuManager.MENU.PUNTI];
