@@ -532,9 +532,9 @@ namespace Quatania.PaletteMenu
                 // separators is removed too. A header with no child entry at all never enters this
                 // list and so stays in the menu.
                 bool remove = true;
-                foreach (var item in sub.DropDownItems)
+                foreach (ToolStripItem item in sub.DropDownItems)
                 {
-                    if (((ToolStripItem)item).Tag != null)
+                    if (item.Tag != null)
                     {
                         remove = false;
                         break;
@@ -657,7 +657,7 @@ namespace Quatania.PaletteMenu
                 {
                     c.BackColor = CDPaletteCommand.BgColor3;
                     c.ForeColor = CDPaletteCommand.FgColor;
-                    (c as Button).Margin = new Padding(2);
+                    c.Margin = new Padding(2);
                     (c as Button).FlatAppearance.MouseOverBackColor = Color.MediumSeaGreen;
                 }
             }
