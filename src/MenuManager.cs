@@ -233,7 +233,7 @@ namespace Quatania.PaletteMenu
                                 MenuItem item = plist.FirstOrDefault(t => t.Command == vals[1]);
                                 if (item != null)
                                 {
-                                    item.Visible = vals[2].ToLower() == "true" ? true : false;
+                                    item.Visible = vals[2].ToLower() == "true";
                                     item.SubGroup = vals[3];
 
                                     int ipos = 0;
@@ -252,7 +252,7 @@ namespace Quatania.PaletteMenu
                         {
                             if (vals[0] == "ONLYICONS")
                             {
-                                OnlyIconsGroup = vals[1].ToLower() == "true" ? true : false;
+                                OnlyIconsGroup = vals[1].ToLower() == "true";
                             }
                             if (vals[0] == "HGROUP")
                             {
