@@ -280,9 +280,9 @@ namespace Quatania.PaletteMenu
             rootGroups = tvGroups.Nodes.Add("root",diz.TrMsg("GRUPPI MENU"), -1, -1);
             rootGroups.Checked = true;
 
-            // Keys run "1".."23" for the cast in FormClosing. Image indexes 0..22 follow the key order
-            // in imageListGroups, and Tag holds the group's List<MenuItem> that AfterSelect casts
-            // back.
+            // Keys run "1".."23" for the cast in FormClosing. Image indexes 0..22 follow the key
+            // order in imageListGroups, and Tag holds the group's List<MenuItem> that AfterSelect
+            // casts back.
             TreeNode n1 = rootGroups.Nodes.Add("1", diz.TrMsg("Gestione Punti"), 0, 0);
             n1.Checked = MenuManager.MenuGroups[MenuManager.MENU.PUNTI];
             n1.Tag = MenuManager.Punti;
